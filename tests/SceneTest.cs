@@ -1,0 +1,29 @@
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's and the ad stand-ins' static state, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts on an empty scene, with no PlayerPrefs, normal time and no ads asked for.</summary>
+public abstract class SceneTest
+{
+    protected static readonly admob.Admob Ads = admob.Admob.Instance();
+
+    protected SceneTest()
+    {
+        Host.Clear();
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1;
+        Ads.nativeBanners.Clear();
+        Ads.interstitialLoaded = false;
+        Ads.interstitialsShown = 0;
+        Heyzap.HZInterstitialAd.fetched = false;
+        Heyzap.HZInterstitialAd.shown = 0;
+    }
+
+    /// <summary>Runs frames of a tenth of a second for the given seconds.</summary>
+    protected static void Run(float seconds)
+    {
+        for (int frame = 0; frame < System.Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
+    }
+}
