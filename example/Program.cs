@@ -1,0 +1,47 @@
+// Plays Level 1 the way Unity would run its scene: the scene's objects, frames through the engine
+// stand-in's loop, and the physics' part of moving the bus onto a trigger. Every value printed is
+// read from the objects, PlayerPrefs and the ad stand-ins.
+using System;
+using System.Linq;
+using UnityEngine;
+
+Host.BuildOrder = LevelScene.BuildOrder;
+Host.RunningScene = "Level 1";
+PlayerPrefs.SetInt("LevelNumber", 1);
+PlayerPrefs.SetInt("selectBus", 3);
+var level = new LevelScene();
+
+Play(0.1f, "first frame: start countdown");
+Play(5, "after the 5-second countdown");
+Enter(level.DropStop, "bus entered the drop stop");
+Play(12, "12 seconds of passengers walking");
+Enter(level.Finish, "bus entered the finish");
+level.LevelCompletedPanel.GetComponent<LevelCompletedScript>().OnNextClicked();
+Print("Next pressed on the level completed screen");
+
+void Play(float seconds, string step)
+{
+    for (int frame = 0; frame < Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
+    Print(step);
+}
+
+void Enter(GameObject trigger, string step)
+{
+    level.Bus.transform.position = trigger.transform.position;
+    trigger.SendMessage("OnTriggerEnter", level.Bus.GetComponent<Collider>());
+    Play(0.1f, step);
+}
+
+void Print(string step)
+{
+    var cameras = new[] { level.PassengerCamera, level.RCCMainCamera, level.PassengerBusStopCamera };
+    var ads = admob.Admob.Instance();
+    Console.WriteLine($"{step}:");
+    Console.WriteLine($"  bus: {level.Bus.GetComponent<MeshRenderer>().material.name}, {level.Bus.GetComponent<Rigidbody>().constraints}; " +
+        $"camera on: {string.Join(", ", cameras.Where(c => c.activeSelf).Select(c => c.name))}; {level.TimerText.GetComponent<UnityEngine.UI.Text>().text}");
+    Console.WriteLine($"  dropped passengers: {(level.NewMale.activeSelf ? "shown" : "hidden")}, " +
+        $"walking {DropPassengersCubeScript.startWalking}; completed panel: {(level.LevelCompletedPanel.activeSelf ? "shown" : "hidden")}; " +
+        $"UnlockLevel2: {PlayerPrefs.GetInt("UnlockLevel2")}");
+    Console.WriteLine($"  banners up: {string.Join(", ", ads.nativeBanners)}; interstitials shown: admob {ads.interstitialsShown}, " +
+        $"Heyzap {Heyzap.HZInterstitialAd.shown}; next scene: {Host.SceneAsked ?? "none"}");
+}
