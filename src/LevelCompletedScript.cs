@@ -21,6 +21,7 @@ public class LevelCompletedScript : MonoBehaviour
         Time.timeScale = 1;
 
         //interstitial ad
+        adBool = true;
         admob.Admob.Instance().initAdmob("", "ADMOB_MENU_UNIT_ID");
         admob.Admob.Instance().loadInterstitial();
 

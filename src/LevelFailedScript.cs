@@ -22,6 +22,7 @@ public class LevelFailedScript : MonoBehaviour
         Time.timeScale = 1;
 
         //interstitial ad
+        adBool = true;
         admob.Admob.Instance().initAdmob("", "ADMOB_MENU_UNIT_ID");
         admob.Admob.Instance().loadInterstitial();
 
