@@ -65,9 +65,9 @@ public class LevelScene
         MapCamera.AddComponent<CameraFollow>().target = Bus.transform;
 
         DropStop.transform.position = new Vector3(0, 0, 50);
-        PickCube.transform.position = new Vector3(6, 0, 52);
+        PickCube.transform.position = new Vector3(6, 0, 50);
         DroppedPassengers.transform.position = new Vector3(0, 0, 50);
-        WaitingPassengers.transform.position = new Vector3(12, 0, 52);
+        WaitingPassengers.transform.position = new Vector3(12, 0, 50);
         Finish.transform.position = new Vector3(0, 0, 120);
 
         var drop = DropStop.AddComponent<DropPassengersCubeScript>();

@@ -4,7 +4,10 @@ using Xunit;
 // The tests share the engine's and the ad stand-ins' static state, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts on an empty scene, with no PlayerPrefs, normal time and no ads asked for.</summary>
+/// <summary>
+/// Each test starts on an empty scene of the game's build order, with no PlayerPrefs, normal time and
+/// no ads asked for.
+/// </summary>
 public abstract class SceneTest
 {
     protected static readonly admob.Admob Ads = admob.Admob.Instance();
@@ -12,6 +15,7 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Host.Clear();
+        Host.BuildOrder = LevelScene.BuildOrder;
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Ads.nativeBanners.Clear();
