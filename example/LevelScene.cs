@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -113,6 +114,15 @@ public class LevelScene
         LevelFailedPanel.SetActive(false);
         LevelCompletedPanel.SetActive(false);
     }
+
+    /// <summary>Runs frames of a tenth of a second for the given seconds.</summary>
+    public static void Run(float seconds)
+    {
+        for (int frame = 0; frame < System.Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
+    }
+
+    /// <summary>The names of the bus cameras that are on.</summary>
+    public string CameraOn => string.Join(", ", new[] { PassengerCamera, RCCMainCamera, PassengerBusStopCamera }.Where(c => c.activeSelf).Select(c => c.name));
 
     static GameObject Passenger(string name, string tag)
     {

@@ -2,7 +2,6 @@
 // stand-in's loop, and the physics' part of moving the bus onto a trigger. Every value printed is
 // read from the objects, PlayerPrefs and the ad stand-ins.
 using System;
-using System.Linq;
 using UnityEngine;
 
 Host.BuildOrder = LevelScene.BuildOrder;
@@ -21,7 +20,7 @@ Print("Next pressed on the level completed screen");
 
 void Play(float seconds, string step)
 {
-    for (int frame = 0; frame < Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
+    LevelScene.Run(seconds);
     Print(step);
 }
 
@@ -34,11 +33,10 @@ void Enter(GameObject trigger, string step)
 
 void Print(string step)
 {
-    var cameras = new[] { level.PassengerCamera, level.RCCMainCamera, level.PassengerBusStopCamera };
     var ads = admob.Admob.Instance();
     Console.WriteLine($"{step}:");
     Console.WriteLine($"  bus: {level.Bus.GetComponent<MeshRenderer>().material.name}, {level.Bus.GetComponent<Rigidbody>().constraints}; " +
-        $"camera on: {string.Join(", ", cameras.Where(c => c.activeSelf).Select(c => c.name))}; {level.TimerText.GetComponent<UnityEngine.UI.Text>().text}");
+        $"camera on: {level.CameraOn}; {level.TimerText.GetComponent<UnityEngine.UI.Text>().text}");
     Console.WriteLine($"  dropped passengers: {(level.NewMale.activeSelf ? "shown" : "hidden")}, " +
         $"walking {DropPassengersCubeScript.startWalking}; completed panel: {(level.LevelCompletedPanel.activeSelf ? "shown" : "hidden")}; " +
         $"UnlockLevel2: {PlayerPrefs.GetInt("UnlockLevel2")}");

@@ -14,7 +14,6 @@ public class LevelTests : SceneTest
         level = new LevelScene();
     }
 
-    string CameraOn => string.Join(", ", new[] { level.PassengerCamera, level.RCCMainCamera, level.PassengerBusStopCamera }.Where(c => c.activeSelf).Select(c => c.name));
     RigidbodyConstraints BusConstraints => level.Bus.GetComponent<Rigidbody>().constraints;
     GameplayScript Gameplay => level.Gameplay.GetComponent<GameplayScript>();
     PauseMenuScript PauseMenu => level.PauseMenuPanel.GetComponent<PauseMenuScript>();
@@ -44,11 +43,11 @@ public class LevelTests : SceneTest
     {
         Run(4.9f);
         Assert.Equal(RigidbodyConstraints.FreezeAll, BusConstraints);
-        Assert.Equal("PassengerCamera", CameraOn);
+        Assert.Equal("PassengerCamera", level.CameraOn);
 
         Run(0.2f);
         Assert.Equal(RigidbodyConstraints.None, BusConstraints);
-        Assert.Equal("RCCMainCamera", CameraOn);
+        Assert.Equal("RCCMainCamera", level.CameraOn);
     }
 
     // Camera follow
@@ -68,7 +67,7 @@ public class LevelTests : SceneTest
         Run(5.1f);
         Enter(level.DropStop, level.Bus);
         Assert.Equal(RigidbodyConstraints.FreezeAll, BusConstraints);
-        Assert.Equal("PassengerBusStopCamera", CameraOn);
+        Assert.Equal("PassengerBusStopCamera", level.CameraOn);
         Assert.False(level.ParticleSystemBusStation.activeSelf);
         Assert.True(level.NewMale.GetComponent<Animation>().enabled && level.NewMale2.GetComponent<Animation>().enabled);
         Assert.Equal(0.1f, level.DroppedPassengers.transform.position.x, 3);
@@ -78,7 +77,7 @@ public class LevelTests : SceneTest
         Run(0.2f);
         Assert.False(level.NewMale.activeSelf || level.NewMale2.activeSelf);
         Assert.Equal(RigidbodyConstraints.None, BusConstraints);
-        Assert.Equal("RCCMainCamera", CameraOn);
+        Assert.Equal("RCCMainCamera", level.CameraOn);
     }
 
     [Fact]
@@ -87,7 +86,7 @@ public class LevelTests : SceneTest
         Run(5.1f);
         Enter(level.DropStop, level.Female);
         Assert.False(DropPassengersCubeScript.startWalking);
-        Assert.Equal("RCCMainCamera", CameraOn);
+        Assert.Equal("RCCMainCamera", level.CameraOn);
         Assert.Equal(RigidbodyConstraints.None, BusConstraints);
     }
 

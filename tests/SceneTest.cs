@@ -25,9 +25,5 @@ public abstract class SceneTest
         Heyzap.HZInterstitialAd.shown = 0;
     }
 
-    /// <summary>Runs frames of a tenth of a second for the given seconds.</summary>
-    protected static void Run(float seconds)
-    {
-        for (int frame = 0; frame < System.Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
-    }
+    protected static void Run(float seconds) => LevelScene.Run(seconds);
 }
