@@ -121,6 +121,17 @@ public class LevelScene
         for (int frame = 0; frame < System.Math.Round(seconds * 10); frame++) Host.RunFrame(0.1f);
     }
 
+    /// <summary>
+    /// The physics' part: moves the body onto the trigger, sends OnTriggerEnter with its collider,
+    /// and runs a frame.
+    /// </summary>
+    public void Enter(GameObject trigger, GameObject body)
+    {
+        body.transform.position = trigger.transform.position;
+        trigger.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
+        Run(0.1f);
+    }
+
     /// <summary>The names of the bus cameras that are on.</summary>
     public string CameraOn => string.Join(", ", new[] { PassengerCamera, RCCMainCamera, PassengerBusStopCamera }.Where(c => c.activeSelf).Select(c => c.name));
 

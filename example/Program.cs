@@ -26,9 +26,8 @@ void Play(float seconds, string step)
 
 void Enter(GameObject trigger, string step)
 {
-    level.Bus.transform.position = trigger.transform.position;
-    trigger.SendMessage("OnTriggerEnter", level.Bus.GetComponent<Collider>());
-    Play(0.1f, step);
+    level.Enter(trigger, level.Bus);
+    Print(step);
 }
 
 void Print(string step)

@@ -18,12 +18,6 @@ public class LevelTests : SceneTest
     GameplayScript Gameplay => level.Gameplay.GetComponent<GameplayScript>();
     PauseMenuScript PauseMenu => level.PauseMenuPanel.GetComponent<PauseMenuScript>();
 
-    void Enter(GameObject trigger, GameObject body)
-    {
-        trigger.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
-        Run(0.1f);
-    }
-
     // Bus start
     [Theory]
     [InlineData(1, "Blue")]
@@ -65,7 +59,7 @@ public class LevelTests : SceneTest
     public void BusAtDropStopWaitsForPassengersTwelveSeconds()
     {
         Run(5.1f);
-        Enter(level.DropStop, level.Bus);
+        level.Enter(level.DropStop, level.Bus);
         Assert.Equal(RigidbodyConstraints.FreezeAll, BusConstraints);
         Assert.Equal("PassengerBusStopCamera", level.CameraOn);
         Assert.False(level.ParticleSystemBusStation.activeSelf);
@@ -84,7 +78,7 @@ public class LevelTests : SceneTest
     public void OtherColliderAtDropStopStartsNothing()
     {
         Run(5.1f);
-        Enter(level.DropStop, level.Female);
+        level.Enter(level.DropStop, level.Female);
         Assert.False(DropPassengersCubeScript.startWalking);
         Assert.Equal("RCCMainCamera", level.CameraOn);
         Assert.Equal(RigidbodyConstraints.None, BusConstraints);
@@ -99,11 +93,11 @@ public class LevelTests : SceneTest
         Assert.True(level.Female.GetComponent<Animation>().enabled);
 
         var passengers = new[] { level.Female, level.Male, level.Female2 };
-        Enter(level.WaitingPassengers, level.NewMale);
+        level.Enter(level.WaitingPassengers, level.NewMale);
         Assert.All(passengers, p => Assert.True(p.activeSelf));
         foreach (var passenger in passengers)
         {
-            Enter(level.WaitingPassengers, passenger);
+            level.Enter(level.WaitingPassengers, passenger);
             Assert.Equal(passengers.SkipWhile(p => p != passenger).Skip(1), passengers.Where(p => p.activeSelf));
         }
     }

@@ -4,31 +4,22 @@ using Xunit;
 
 public class WinTests : SceneTest
 {
-    readonly GameObject bus, panel, finish;
+    readonly LevelScene level;
 
-    public WinTests()
-    {
-        bus = new GameObject("Bus") { tag = "MyBus" };
-        panel = new GameObject("LevelCompletedPanel");
-        panel.SetActive(false);
-        finish = new GameObject("Finish");
-        finish.AddComponent<TriggerLevelCompleteScript>().LevelCompletedPanel = panel;
-        new GameObject("LevelUnlock").AddComponent<LevelUnlock>();
-    }
+    public WinTests() => level = new LevelScene();
 
     void Enter(GameObject body)
     {
         Run(0.1f);
-        finish.SendMessage("OnTriggerEnter", body.AddComponent<Collider>());
-        Run(0.1f);
+        level.Enter(level.Finish, body);
     }
 
     [Fact]
     public void BusAtFinishShowsCompletedPanelAndUnlocksNextLevel()
     {
         PlayerPrefs.SetInt("LevelNumber", 4);
-        Enter(bus);
-        Assert.True(panel.activeSelf);
+        Enter(level.Bus);
+        Assert.True(level.LevelCompletedPanel.activeSelf);
         Assert.Equal(5, PlayerPrefs.GetInt("UnlockLevel5"));
     }
 
@@ -36,8 +27,8 @@ public class WinTests : SceneTest
     public void ColliderNotTaggedMyBusCompletesNothing()
     {
         PlayerPrefs.SetInt("LevelNumber", 4);
-        Enter(new GameObject { tag = "Male" });
-        Assert.False(panel.activeSelf);
+        Enter(level.Male);
+        Assert.False(level.LevelCompletedPanel.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("UnlockLevel5"));
     }
 
@@ -45,9 +36,9 @@ public class WinTests : SceneTest
     public void WinOnLevel15UnlocksNothing()
     {
         PlayerPrefs.SetInt("LevelNumber", 15);
-        Enter(bus);
-        Assert.True(panel.activeSelf);
-        Assert.All(Enumerable.Range(2, 15), level => Assert.Equal(0, PlayerPrefs.GetInt("UnlockLevel" + level)));
+        Enter(level.Bus);
+        Assert.True(level.LevelCompletedPanel.activeSelf);
+        Assert.All(Enumerable.Range(2, 15), number => Assert.Equal(0, PlayerPrefs.GetInt("UnlockLevel" + number)));
     }
 
     [Fact]
