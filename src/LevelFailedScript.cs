@@ -23,7 +23,7 @@ public class LevelFailedScript : MonoBehaviour
 
         //interstitial ad
         adBool = true;
-        admob.Admob.Instance().initAdmob("", "ADMOB_MENU_UNIT_ID");
+        admob.Admob.Instance().initAdmob("", "ADMOB_INTERSTITIAL_UNIT_ID");
         admob.Admob.Instance().loadInterstitial();
 
         //native ad

@@ -23,10 +23,12 @@ public class MainMenuScript : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        // Zero time scale still lets Update run and Time.deltaTime stays real frame time only if
-        // unscaled; menus here rely on button events, not physics.
+        // Zero time scale still lets Update run, and the timer counts unscaled time; menus here rely
+        // on button events, not physics.
         Time.timeScale = 0;
 
+        //time: the loading panel and the interstitial for the first 4 seconds
+        timer = 4;
         adBool = true;
 
         //admob
@@ -41,9 +43,8 @@ public class MainMenuScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {        
-        // timer starts at 0 and is never set, so it is negative from the first frame: the loading
-        // panel hides and the "load" banner is removed at once.
-        timer -= Time.deltaTime;
+        // Once the timer runs out, the loading panel hides and the "load" banner is removed.
+        timer -= Time.unscaledDeltaTime;
 
         //ad
         if (timer > 0)

@@ -24,7 +24,7 @@ public class PauseMenuScript : MonoBehaviour
 
         //interstitial
         adBool = true;
-        admob.Admob.Instance().initAdmob("", "ADMOB_MENU_UNIT_ID");
+        admob.Admob.Instance().initAdmob("", "ADMOB_INTERSTITIAL_UNIT_ID");
         admob.Admob.Instance().loadInterstitial();
 
         //native ad

@@ -26,14 +26,12 @@ public class SettingsMenuScript : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        //Bool
-        TiltModeOn = false;
-        SteeringModeOn = false;
-        ArrowsModeOn = true;
+        //Bool: arrows mode until another is chosen; a chosen mode stays when the menu loads again
+        ArrowsModeOn = !TiltModeOn && !SteeringModeOn;
 
         //Audio
-        SoundOnButton.SetActive(true);
-        SoundOffButton.SetActive(false);
+        SoundOnButton.SetActive(AudioListener.volume > 0);
+        SoundOffButton.SetActive(AudioListener.volume == 0);
     }
     // Update is called once per frame
     void Update () {}

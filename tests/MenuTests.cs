@@ -40,10 +40,17 @@ public class MainMenuTests : SceneTest
     }
 
     [Fact]
-    public void StartsPausedWithMainBannerAndPlayAsksForBusSelection()
+    public void StartsPausedLoadingWithInterstitialForFourSecondsAndPlayAsksForBusSelection()
     {
         Assert.Equal(0, Time.timeScale);
+        Assert.True(menu.LoadingPanel.activeSelf);
+        Assert.Equal(new[] { "main", "load" }, Ads.nativeBanners);
+        Assert.Equal(1, Ads.interstitialsShown);
+
+        Run(4);
+        Assert.False(menu.LoadingPanel.activeSelf);
         Assert.Equal(new[] { "main" }, Ads.nativeBanners);
+        Assert.Equal(1, Ads.interstitialsShown);
 
         menu.PlayButton();
         Assert.Equal(1, PlayerPrefs.GetInt("selectBus"));
@@ -63,7 +70,7 @@ public class MainMenuTests : SceneTest
     {
         Host.HoldKey(KeyCode.Escape, true);
         Run(0.1f);
-        Assert.Empty(Ads.nativeBanners);
+        Assert.DoesNotContain("main", Ads.nativeBanners);
         Assert.True(menu.QuitPopupPanel.activeSelf);
         Assert.False(menu.MainMenuPanel.activeSelf);
 
@@ -102,7 +109,7 @@ public class SettingsTests : SceneTest
         settings.MainMenuPanel = new GameObject();
         settings.SoundOnButton = new GameObject();
         settings.SoundOffButton = new GameObject();
-        SettingsMenuScript.TiltModeOn = SettingsMenuScript.SteeringModeOn = true;
+        SettingsMenuScript.TiltModeOn = SettingsMenuScript.SteeringModeOn = false;
         Run(0.1f);
     }
 
@@ -137,6 +144,18 @@ public class SettingsTests : SceneTest
         Chosen(settings.SteeringModeButtonClicked, false, true, false);
         Chosen(settings.ArrowsModeButtonClicked, false, false, true);
         Chosen(settings.CancelButton, false, false, true);
+    }
+
+    [Fact]
+    public void ChosenModeStaysWhenTheMenuLoadsAgain()
+    {
+        settings.TiltModeButtonClicked();
+        Host.Clear();
+        var reloaded = new GameObject().AddComponent<SettingsMenuScript>();
+        reloaded.SoundOnButton = new GameObject();
+        reloaded.SoundOffButton = new GameObject();
+        Run(0.1f);
+        Assert.Equal((true, false, false), (SettingsMenuScript.TiltModeOn, SettingsMenuScript.SteeringModeOn, SettingsMenuScript.ArrowsModeOn));
     }
 }
 

@@ -18,6 +18,7 @@ public abstract class SceneTest
         Host.BuildOrder = LevelScene.BuildOrder;
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        AudioListener.volume = 1;
         Ads.nativeBanners.Clear();
         Ads.interstitialLoaded = false;
         Ads.interstitialsShown = 0;

@@ -107,6 +107,7 @@ namespace UnityEngine
         internal static float frameSeconds;
         public static float timeScale = 1;
         public static float deltaTime => frameSeconds * timeScale;
+        public static float unscaledDeltaTime => frameSeconds;
     }
 
     public static class PlayerPrefs
