@@ -34,7 +34,7 @@ public class PickPassengerCubeScript : MonoBehaviour
         Female2.GetComponent<Animation>().enabled = true;
         Male.GetComponent<Animation>().enabled = true;
 
-        transform.position = Vector3.MoveTowards(transform.position, PickPassengersCube.position, 1 * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, PickPassengersCube.position, speed * Time.deltaTime);
         transform.LookAt(PickPassengersCube);
 
 
