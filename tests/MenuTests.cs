@@ -113,12 +113,14 @@ public class SettingsTests : SceneTest
         Run(0.1f);
     }
 
+    static (bool tilt, bool steering, bool arrows) Modes => (SettingsMenuScript.TiltModeOn, SettingsMenuScript.SteeringModeOn, SettingsMenuScript.ArrowsModeOn);
+
     void Chosen(System.Action click, bool tilt, bool steering, bool arrows)
     {
         settings.SettingsPanel.SetActive(true);
         settings.MainMenuPanel.SetActive(false);
         click();
-        Assert.Equal((tilt, steering, arrows), (SettingsMenuScript.TiltModeOn, SettingsMenuScript.SteeringModeOn, SettingsMenuScript.ArrowsModeOn));
+        Assert.Equal((tilt, steering, arrows), Modes);
         Assert.False(settings.SettingsPanel.activeSelf);
         Assert.True(settings.MainMenuPanel.activeSelf);
     }
@@ -139,7 +141,7 @@ public class SettingsTests : SceneTest
     [Fact]
     public void ArrowsModeAtStartAndEachModeLeavesOnlyItsFlag()
     {
-        Assert.Equal((false, false, true), (SettingsMenuScript.TiltModeOn, SettingsMenuScript.SteeringModeOn, SettingsMenuScript.ArrowsModeOn));
+        Assert.Equal((false, false, true), Modes);
         Chosen(settings.TiltModeButtonClicked, true, false, false);
         Chosen(settings.SteeringModeButtonClicked, false, true, false);
         Chosen(settings.ArrowsModeButtonClicked, false, false, true);
@@ -155,7 +157,7 @@ public class SettingsTests : SceneTest
         reloaded.SoundOnButton = new GameObject();
         reloaded.SoundOffButton = new GameObject();
         Run(0.1f);
-        Assert.Equal((true, false, false), (SettingsMenuScript.TiltModeOn, SettingsMenuScript.SteeringModeOn, SettingsMenuScript.ArrowsModeOn));
+        Assert.Equal((true, false, false), Modes);
     }
 }
 
